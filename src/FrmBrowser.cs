@@ -239,5 +239,14 @@ namespace BeginnerBrowser
 			this.PerformLayout();
 
 		}
+
+		/// <summary>
+		/// アプリケーションのメイン エントリ ポイントです。
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new FrmBrowser());
+		}
 	}
 }
