@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using BeginnerBrowser;
 using Xunit;
 
 namespace BeginnerBrowser.Tests
